@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class gameControl : MonoBehaviour {
+	public static int score, lastShotScore, bullseyeCount;
+}
