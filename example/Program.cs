@@ -84,7 +84,7 @@ public class example {
 	static void contact (Transform head) {
 		foreach (var c in Engine.objects.SelectMany(o => o.components).OfType<Collider>()) {
 			var d = head.position - c.transform.position;
-			if (shoot.loose && d.z >= 0 && Math.Max(Math.Abs(d.X), Math.Abs(d.Y)) <= c.transform.localScale.x / 2)
+			if (shoot.loose && d.z >= 0 && Math.Max(Math.Abs(d.x), Math.Abs(d.y)) <= c.transform.localScale.x / 2)
 				head.SendMessage("OnTriggerEnter", c);
 		}
 	}
