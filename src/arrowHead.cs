@@ -12,14 +12,11 @@ public class arrowHead : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		Transform resultArrowTransform = transform.parent;
-		Rigidbody resultArrowBody = resultArrowTransform.GetComponent<Rigidbody>();
+		arrowTransform = transform.parent;
+		Rigidbody arrowBody = arrowTransform.GetComponent<Rigidbody>();
 
-
-		arrowTransform = resultArrowTransform.transform;
-
-		resultArrowBody.isKinematic = false;
-		resultArrowBody.useGravity = false;
+		arrowBody.isKinematic = false;
+		arrowBody.useGravity = false;
 
 		previousPosition = arrowTransform.position;
 
@@ -32,8 +29,7 @@ public class arrowHead : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider other) {	
 		
-		Transform resultArrowTransform = transform.parent;
-		Rigidbody resultArrowBody = resultArrowTransform.GetComponent<Rigidbody>();
+		Rigidbody arrowBody = arrowTransform.GetComponent<Rigidbody>();
 
 		// The trigger fires after the arrow has already entered the collider, so the pose from the
 		// end of the previous frame is restored.
@@ -43,7 +39,7 @@ public class arrowHead : MonoBehaviour {
 		shoot.loose = false;
 		
 		if (other.tag == "target"){						
-			resultArrowTransform.SendMessage("playTargetSFX");
+			arrowTransform.SendMessage("playTargetSFX");
 
 			// Moves the arrow along z by the gap between the head and the target's centre.
 			arrowTransform.position = new Vector3(arrowTransform.position.x, arrowTransform.position.y, arrowTransform.position.z + (other.transform.position.z - transform.position.z));
@@ -54,7 +50,7 @@ public class arrowHead : MonoBehaviour {
 
 			// Distance is measured against the target's x scale, so each 0.05 of that scale costs
 			// a point; at 0.25 of the scale, 10 - 5 = 5.
-			int pointsScored = (Mathf.RoundToInt((10 - ((dist / other.transform.localScale.x) * 20))));
+			int pointsScored = Mathf.RoundToInt(10 - dist / other.transform.localScale.x * 20);
 
 			gameControl.score += pointsScored;
 			gameControl.lastShotScore = pointsScored;
@@ -73,7 +69,7 @@ public class arrowHead : MonoBehaviour {
 				arrowTransform.position = new Vector3(arrowTransform.position.x, arrowTransform.position.y, arrowTransform.position.z + (other.transform.position.z - transform.position.z));
 			}
 												
-			resultArrowTransform.SendMessage("playNonTargetSFX");
+			arrowTransform.SendMessage("playNonTargetSFX");
 			statusLabel.text = "Bad luck!";
 
 		}
@@ -82,20 +78,17 @@ public class arrowHead : MonoBehaviour {
 
 		// Kinematic so physics stops moving the arrow; shoot then carries it along with the hit
 		// object.
-		resultArrowBody.isKinematic = true;
-		resultArrowBody.useGravity = false;
+		arrowBody.isKinematic = true;
+		arrowBody.useGravity = false;
 		Time.timeScale = 1f;
 		
-		resultArrowTransform.GetComponent<shoot>().fauxParent = other.transform;
-		resultArrowTransform.GetComponent<shoot>().fauxParentTranslation = arrowTransform.position - other.transform.position;
+		arrowTransform.GetComponent<shoot>().fauxParent = other.transform;
+		arrowTransform.GetComponent<shoot>().fauxParentTranslation = arrowTransform.position - other.transform.position;
 
 
 	}
 	
 	void LateUpdate() {
-		Transform resultArrowTransform = transform.parent;
-		
-
 		// Recorded every frame so OnTriggerEnter can roll back to the last pose before contact.
 		previousPosition = arrowTransform.position;		
 		previousRotation = arrowTransform.rotation;
