@@ -15,7 +15,7 @@ public class followArrowProp : MonoBehaviour {
 	}
 
 	void Update () {
-		float e = eventTimer;
+		float previousTimer = eventTimer;
 		eventTimer+=Time.deltaTime;
 		if(eventTimer>2){
 			if(arrowPropRotate.rotating){
@@ -36,7 +36,7 @@ public class followArrowProp : MonoBehaviour {
 
 		// Previous and current timer values bracket 6 seconds, so fadeOut is sent exactly once, on
 		// the first frame that crosses it.
-		if(e<=6 && eventTimer > 6){
+		if(previousTimer<=6 && eventTimer > 6){
 				Camera.main.SendMessage("fadeOut");
 		}
 
